@@ -55,6 +55,7 @@ namespace SLOBS_Scene_Changer__ALTERIX_.Tests
         [Fact]
         public void PrepareRewritesEveryBackedUpCollection()
         {
+            var location = "Ауд. 301, корпус Б";
             var appData = Path.Combine(this.root, "appdata");
             var folder = $@"{appData}\slobs-client\SceneCollections";
             Directory.CreateDirectory(folder);
@@ -70,12 +71,12 @@ namespace SLOBS_Scene_Changer__ALTERIX_.Tests
             using (var form = new MainForm())
             {
                 form.Show();
-                form.Controls["textLocation"].Text = "Ауд. 301, корпус Б";
+                form.Controls["textLocation"].Text = location;
                 ((Button)form.Controls["buttonPrepare"]).PerformClick();
             }
 
-            var expected = File.ReadAllText("json.json").Replace(Placeholder, "Ауд. 301, корпус Б");
-            Assert.Contains("Ауд. 301", expected);
+            var expected = File.ReadAllText("json.json").Replace(Placeholder, location);
+            Assert.Contains(location, expected);
             Assert.Equal(expected, File.ReadAllText(Path.Combine(folder, "first.json")));
             Assert.Equal(expected, File.ReadAllText(Path.Combine(folder, "second.json")));
             Assert.Equal("backup first", File.ReadAllText(Path.Combine(folder, "first.json.bak")));
